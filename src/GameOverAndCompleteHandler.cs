@@ -160,6 +160,7 @@ n = PlayerPrefs.GetInt ("Level");
 		ResultImage.GetComponentInChildren<Text> ().text = "Great, you have been rewarded with 30 seconds";
 		Invoke ("Setoff", 2);
 		timer.GetComponent<Timer> ().seconds = 30;
+		timer.GetComponent<Timer> ().timeOver = false;
 		rewardedPanel.SetActive (false);
 		Time.timeScale = 1;
 		AudioListener.volume = 0;

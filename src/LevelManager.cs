@@ -88,6 +88,7 @@ public class LevelManager : MonoBehaviour
 
         MobileController();
         Func();
+        TrafficFunc();
     }
 
     // Update is called once per frame
