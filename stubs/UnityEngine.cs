@@ -167,16 +167,11 @@ namespace UnityEngine
 		public Vector3 eulerAngles;
 	}
 
+	// Nothing is drawn here: a colour is only made, never read.
 	public struct Color32
 	{
-		public byte r, g, b, a;
-
 		public Color32 (byte r, byte g, byte b, byte a)
 		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
 		}
 	}
 
