@@ -19,33 +19,48 @@ namespace GoogleMobileAds.Api
 		public double Amount;
 	}
 
-	public class RewardBasedVideoAd
+	// What both kinds of ad share: loaded at once for a non-empty ad unit id, unloaded by being shown.
+	public class Ad
 	{
 		bool loaded;
-		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd ();
-		public event EventHandler<Reward> OnAdRewarded;
 
-		public void LoadAd (AdRequest request, string adUnitId)
+		protected void Load (string adUnitId)
 		{
 			loaded = !string.IsNullOrEmpty (adUnitId);
 		}
 
 		public bool IsLoaded () => loaded;
 
-		public void Show ()
+		protected bool Shown (string kind)
 		{
 			if (!loaded)
-				return;
+				return false;
 			loaded = false;
-			Console.WriteLine ("[ad] rewarded video shown");
-			OnAdRewarded?.Invoke (this, new Reward { Type = "Reward", Amount = 1 });
+			Console.WriteLine ("[ad] " + kind + " shown");
+			return true;
 		}
 	}
 
-	public class InterstitialAd
+	public class RewardBasedVideoAd : Ad
+	{
+		public static RewardBasedVideoAd Instance { get; } = new RewardBasedVideoAd ();
+		public event EventHandler<Reward> OnAdRewarded;
+
+		public void LoadAd (AdRequest request, string adUnitId)
+		{
+			Load (adUnitId);
+		}
+
+		public void Show ()
+		{
+			if (Shown ("rewarded video"))
+				OnAdRewarded?.Invoke (this, new Reward { Type = "Reward", Amount = 1 });
+		}
+	}
+
+	public class InterstitialAd : Ad
 	{
 		readonly string adUnitId;
-		bool loaded;
 
 		public InterstitialAd (string adUnitId)
 		{
@@ -54,17 +69,12 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd (AdRequest request)
 		{
-			loaded = !string.IsNullOrEmpty (adUnitId);
+			Load (adUnitId);
 		}
-
-		public bool IsLoaded () => loaded;
 
 		public void Show ()
 		{
-			if (!loaded)
-				return;
-			loaded = false;
-			Console.WriteLine ("[ad] interstitial shown");
+			Shown ("interstitial");
 		}
 	}
 }
