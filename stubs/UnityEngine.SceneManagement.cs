@@ -43,7 +43,7 @@ namespace UnityEngine.SceneManagement
 					script.awoken = true;
 					script.Call ("Awake");
 				}
-				foreach (var script in fresh.Where (s => !s.started)) {
+				foreach (var script in fresh) {
 					script.started = true;
 					script.Call ("Start");
 				}
