@@ -280,8 +280,12 @@ public class CanvasPanelHandler : MonoBehaviour
 		timer.GetComponent<Timer> ().seconds = 30;
 		RewarderPanel.SetActive (false);
 		Time.timeScale = 1;
-		AudioListener.volume = 0;
+		AudioListener.volume = mute ? 0 : 1;
 
+	}
+	void OnDestroy()
+	{
+		rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
 	}
 	void Setoff()
 	{

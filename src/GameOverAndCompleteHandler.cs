@@ -163,8 +163,12 @@ n = PlayerPrefs.GetInt ("Level");
 		timer.GetComponent<Timer> ().timeOver = false;
 		rewardedPanel.SetActive (false);
 		Time.timeScale = 1;
-		AudioListener.volume = 0;
+		AudioListener.volume = CanvasPanelHandler.mute ? 0 : 1;
 
+	}
+	void OnDestroy()
+	{
+		rewardBasedVideo.OnAdRewarded -= this.HandleRewardBasedVideoRewarded;
 	}
 	void Setoff()
 	{

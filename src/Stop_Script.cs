@@ -35,14 +35,16 @@ public class Stop_Script : MonoBehaviour
 					Invoke ("EndingPointActive", 4f);
 					Invoke ("KinematicFalseFunc", 5f);
 					Invoke ("SetTruckPositionFunc", 6f);
+					stopCheck = false;
 				}
 			}
 		} 
 		else 
 		{
-			if (col.gameObject.tag == "Vehicle") 
+			if (col.gameObject.tag == "Vehicle" && stopCheck) 
 			{
 				Invoke ("LevelComp",2.0f);
+				stopCheck = false;
 			}
 		}
 

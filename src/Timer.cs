@@ -32,12 +32,12 @@ public class Timer : MonoBehaviour
 			if (minutes < 0) 
 			{
 				timeOver = true;
+				GameOverAndCompleteHandler.Instance.TimeOverFunc ();
 			}
 		}
 		else if (timeOver == true) {
 			minutes = 0;
 			seconds = 0;
-			GameOverAndCompleteHandler.Instance.TimeOverFunc ();
 		}
 
 		CounterText.text = minutes.ToString ("00") + ":" + seconds.ToString ("00");

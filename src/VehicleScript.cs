@@ -52,6 +52,7 @@ public class VehicleScript : MonoBehaviour
 		{
 			Invoke ("instructActive", 4f);
 			Invoke ("instructDeActive", 9f);
+			instructCheck = false;
 
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's core (UnityEngine): objects in a hierarchy, components, the scripts'
-// life cycle (Awake, Start, Update and Invoke, called by reflection as the engine does), PlayerPrefs,
+// life cycle (Awake, Start, Update, Invoke and OnDestroy, called by reflection as the engine does), PlayerPrefs,
 // Time and the few services the game's scripts call. No physics, no rendering: what a person would
 // see or hear off-screen prints one line.
 using System;
@@ -42,10 +42,22 @@ namespace UnityEngine
 
 		public void SetActive (bool value)
 		{
+			Exists ();
 			active = value;
 		}
 
-		public T GetComponent<T> () where T : class => components.OfType<T> ().FirstOrDefault ();
+		public T GetComponent<T> () where T : class
+		{
+			Exists ();
+			return components.OfType<T> ().FirstOrDefault ();
+		}
+
+		// As in the engine, a destroyed object can no longer be used.
+		void Exists ()
+		{
+			if (destroyed)
+				throw new MissingReferenceException ("The GameObject " + name + " has been destroyed but you are still trying to access it.");
+		}
 
 		public T AddComponent<T> () where T : Component, new()
 		{
@@ -76,12 +88,22 @@ namespace UnityEngine
 				script.Call (methodName, value);
 		}
 
+		// OnDestroy for the scripts that woke, then gone.
 		internal void Remove ()
 		{
+			foreach (var script in scripts.Where (s => s.awoken).ToList ())
+				script.Call ("OnDestroy");
 			destroyed = true;
 			scene.Remove (this);
 			for (int i = 0; i < transform.childCount; i++)
 				transform.GetChild (i).gameObject.Remove ();
+		}
+	}
+
+	public class MissingReferenceException : Exception
+	{
+		public MissingReferenceException (string message) : base (message)
+		{
 		}
 	}
 

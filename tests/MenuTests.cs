@@ -146,6 +146,8 @@ public class MenuTests
 	public void RewardedAdRewardsOrSaysItIsNotAvailable ()
 	{
 		Play.Menu ();
+		// The menu loaded once more, after a level: the reward reaches only the live scene.
+		Play.Do ("click Canvas PlayLevel 1", "wait 2", "click GameUI MainMenu");
 		GameObject.Find ("Canvas").GetComponent<CanvasPanelHandler> ().rewardedAdID = "";
 		Assert.Contains ("[ad] rewarded video shown", Play.Do ("click Canvas ShowRewardedAd"));
 		Assert.Equal ("Great, you have been rewarded with 30 seconds", Play.Get<Text> ("ResultText").text);

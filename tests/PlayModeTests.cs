@@ -62,6 +62,8 @@ public class PlayModeTests
 	public void RewardedAdGivesThirtyMoreSeconds ()
 	{
 		Play.Level (1);
+		// Played again: the reward reaches only the live scene.
+		Play.Do ("click GameUI Restart");
 		Countdown.minutes = 0;
 		Countdown.seconds = 0.05f;
 		Play.Do ("wait 0.1");
@@ -103,11 +105,13 @@ public class PlayModeTests
 		Assert.False (Play.Shown ("EndPoint1"));
 		Play.Do ("wait 0.1");
 		Assert.True (Play.Shown ("EndPoint1"));
-		Play.Do ("wait 1");
+		// Held, the car is still inside the stop: the stop's steps run once.
+		Play.Do ("stay Stop1 Car1", "wait 1");
 		Assert.False (car.GetComponent<Rigidbody> ().isKinematic);
 		Assert.Equal (Manager.position [0], car.transform.position);
 		Play.Do ("wait 1");
 		Assert.Equal (GameObject.Find ("Drop1").transform.position, car.transform.position);
+		Assert.False (car.GetComponent<Rigidbody> ().isKinematic);
 		Assert.Equal ((18f, 7f), (Camera.distance, Camera.height));
 		Assert.False (Play.Get<BoxCollider> ("Stop1").enabled);
 		Assert.False (Play.Shown ("Stop1Marker") || Play.Shown ("Stop1Arrow"));
@@ -149,6 +153,9 @@ public class PlayModeTests
 		Play.Do ("wait 0.1");
 		Assert.True (Play.Shown ("InstructionPanel"));
 		Play.Do ("wait 5");
+		Assert.False (Play.Shown ("InstructionPanel"));
+		// Still at the starting stop: the instructions come once.
+		Play.Do ("stay Car1 StartingStop", "wait 5");
 		Assert.False (Play.Shown ("InstructionPanel"));
 	}
 
