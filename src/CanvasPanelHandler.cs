@@ -272,8 +272,6 @@ public class CanvasPanelHandler : MonoBehaviour
 
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
 		ResultImage.SetActive (true);
 		ResultImage.GetComponentInChildren<Text> ().text = "Great, you have been rewarded with 30 seconds";
 		Invoke ("Setoff", 2);
