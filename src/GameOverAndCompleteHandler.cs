@@ -35,7 +35,7 @@ public class GameOverAndCompleteHandler : MonoBehaviour {
 	public string rewardedAdID;
 	int stars;
 	LevelManager TempL;
-	int n;
+	int level;
 	// Use this for initialization
 	void Start () {
 		pHorn = horn.GetComponent<AudioSource>();
@@ -43,7 +43,7 @@ public class GameOverAndCompleteHandler : MonoBehaviour {
 
 		Time.timeScale = 1;
 		parkingPoint = false;
-n = PlayerPrefs.GetInt ("Level");
+level = PlayerPrefs.GetInt ("Level");
 		GoogleMobileAdsScript.Instance.RequestInterstitial ();
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		// load the rewarded video ad.

@@ -4,21 +4,21 @@ using UnityEngine.SceneManagement;
 
 public class LevelComplete : MonoBehaviour {
 	public static LevelComplete Instance;
-	int i;
-	int j;
+	int unlockedLevel;
+	int level;
 	// Use this for initialization
 	void Start () {
 		Instance = this;
-	i = PlayerPrefs.GetInt ("BussLevelCompleted", 1);
-		j = PlayerPrefs.GetInt ("Level");
+	unlockedLevel = PlayerPrefs.GetInt ("BussLevelCompleted", 1);
+		level = PlayerPrefs.GetInt ("Level");
 	}
 	
 	void OnTriggerStay (Collider col) {
 		
 	}
 	public void LevelCompleteFunc(){
-		if (j == i) {
-			PlayerPrefs.SetInt ("BussLevelCompleted",j+=1);
+		if (level == unlockedLevel) {
+			PlayerPrefs.SetInt ("BussLevelCompleted",level+=1);
 		}
 	}
 }

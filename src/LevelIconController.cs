@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class LevelIconController : MonoBehaviour
 {
 	public int level;
-	int n;
+	int unlockedLevel;
 	int m;
 	public static bool once = false;
 	public static bool OnlyOnce =  true ;
@@ -15,7 +15,7 @@ public class LevelIconController : MonoBehaviour
 		once =  false;
 
 		if (OnlyOnce) {
-			n = PlayerPrefs.GetInt ("BussLevelCompleted",1); 
+			unlockedLevel = PlayerPrefs.GetInt ("BussLevelCompleted",1); 
 		}
 
 
@@ -26,14 +26,14 @@ public class LevelIconController : MonoBehaviour
 	void Update ()
 	{
 
-		if (level <= n) {
+		if (level <= unlockedLevel) {
 			GetComponent<Button> ().enabled = true;
 			if (transform.childCount > 0) {
 				transform.GetChild (0).gameObject.SetActive (true);
 				transform.GetChild (1).gameObject.SetActive (false);
 			}
 
-			PlayerPrefs.GetInt ("CurrentLevel", n + 1);
+			PlayerPrefs.GetInt ("CurrentLevel", unlockedLevel + 1);
 		}
 		else 
 			GetComponent<Button> ().enabled = false;

@@ -28,7 +28,7 @@ public class LevelManager : MonoBehaviour
     public GameObject WayPointContainer_3;
     public GameObject[] Traffic_3;
 
-    private int value;
+    private int level;
 
     private void Awake()
     {
@@ -56,8 +56,8 @@ public class LevelManager : MonoBehaviour
             PlayerPrefs.SetInt("CarSelected", 3);
         }
 
-        // The car must be activated here, before Func runs. FindGameObjectWithTag only returns
-        // active objects, so Func could not find the "Vehicle" otherwise.
+        // The car must be activated here, before LevelFunc runs. FindGameObjectWithTag only returns
+        // active objects, so LevelFunc could not find the "Vehicle" otherwise.
         if (PlayerPrefs.GetInt("CarSelected") == 1)
         {
             car[0].SetActive(true);
@@ -87,7 +87,7 @@ public class LevelManager : MonoBehaviour
         }
 
         MobileController();
-        Func();
+        LevelFunc();
         TrafficFunc();
     }
 
@@ -131,10 +131,10 @@ public class LevelManager : MonoBehaviour
     /// Places the active "Vehicle" at the level start and sets the countdown. A level outside 1..12
     /// matches no case, so nothing is placed and the timer stays off.
     /// </summary>
-    void Func()
+    void LevelFunc()
     {
-        value = PlayerPrefs.GetInt("Level");
-        switch (value)
+        level = PlayerPrefs.GetInt("Level");
+        switch (level)
         {
             case 1:
                 // Level N uses index N - 1 in Levels, position and rotation.

@@ -5,7 +5,7 @@ public class Timer2 : MonoBehaviour {
 
 	public float[] timerValue;
 	public Image clock;
-	int n;
+	int level;
 	float tValue;
 	GameObject playerCar;
 	bool once;
@@ -15,8 +15,8 @@ public class Timer2 : MonoBehaviour {
 	void Start () 
 	{
 		Instance = this;
-		n = PlayerPrefs.GetInt ("Level",1);
-		tValue = timerValue [n-1] / 1000;
+		level = PlayerPrefs.GetInt ("Level",1);
+		tValue = timerValue [level-1] / 1000;
 		once = false;
 	}
 	
